@@ -56,7 +56,7 @@ namespace Aveva.Pdms.Utilities.CommandLine
                 return "progress text " + m.Groups[1].Value;
             }
             if ((m = Regex.Match(text, @"^RENAME\s+ALL\s+(\S+)\s+(\S+)$", IgnoreCase)).Success)
-                return Rename(Below(CurrentElement.Element), m.Groups[1].Value, m.Groups[2].Value);
+                return Rename(CurrentElement.Element.SelfAndBelow().ToList(), m.Groups[1].Value, m.Groups[2].Value);
             if ((m = Regex.Match(text, @"^RENAME\s+(\S+)$", IgnoreCase)).Success)
                 return Rename(new List<DbElement> { CurrentElement.Element }, CurrentElement.Element.Name, m.Groups[1].Value);
             if (Regex.IsMatch(text, @"^/\S*$"))
@@ -67,13 +67,6 @@ namespace Aveva.Pdms.Utilities.CommandLine
                 return "current element " + text;
             }
             throw new ArgumentException("unknown command");
-        }
-
-        private static List<DbElement> Below(DbElement element)
-        {
-            List<DbElement> list = new List<DbElement> { element };
-            foreach (DbElement member in element.Members) list.AddRange(Below(member));
-            return list;
         }
 
         /// <summary>Replaces oldText by newText in each element's name, or changes none on a clash.</summary>

@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Aveva.PDMS.Database.Filters;
 using Aveva.Pdms.Shared;
 
@@ -77,6 +78,15 @@ namespace Aveva.Pdms.Database
 
         public string GetAsString(DbAttribute attribute) { return Name; }
 
+        /// <summary>The element and every element below it, depth first in model order.</summary>
+        internal IEnumerable<DbElement> SelfAndBelow()
+        {
+            yield return this;
+            foreach (DbElement member in Members)
+                foreach (DbElement below in member.SelfAndBelow())
+                    yield return below;
+        }
+
         /// <summary>Moves the element to a new name; the caller checks that the name is free.</summary>
         internal void SetName(string name)
         {
@@ -119,17 +129,9 @@ namespace Aveva.Pdms.Database
             this.filter = filter;
         }
 
-        public IEnumerator<DbElement> GetEnumerator() { return Walk(root).GetEnumerator(); }
+        public IEnumerator<DbElement> GetEnumerator() { return root.SelfAndBelow().Where(filter.Passes).GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-
-        private IEnumerable<DbElement> Walk(DbElement element)
-        {
-            if (filter.Passes(element)) yield return element;
-            foreach (DbElement member in element.Members)
-                foreach (DbElement found in Walk(member))
-                    yield return found;
-        }
     }
 }
 

@@ -102,17 +102,16 @@ namespace Aveva.Pdms.Presentation
 
         public void saveGridToExcel(string path)
         {
-            view.EndEdit();
             HSSFWorkbook workbook = new HSSFWorkbook();
             ISheet sheet = workbook.CreateSheet("Sheet1");
             IRow header = sheet.CreateRow(0);
             foreach (DataGridViewColumn column in view.Columns)
                 header.CreateCell(column.Index).SetCellValue(column.HeaderText);
-            foreach (DataGridViewRow row in view.Rows)
+            foreach (DictionaryEntry row in getRows())
             {
-                IRow line = sheet.CreateRow(row.Index + 1);
-                foreach (DataGridViewCell cell in row.Cells)
-                    line.CreateCell(cell.ColumnIndex).SetCellValue((cell.Value ?? "").ToString());
+                IRow line = sheet.CreateRow(sheet.LastRowNum + 1);
+                foreach (DataGridViewColumn column in view.Columns)
+                    line.CreateCell(column.Index).SetCellValue((string)((Hashtable)row.Value)[column.Tag]);
             }
             using (FileStream stream = File.Create(path)) workbook.Write(stream);
         }
