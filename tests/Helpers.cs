@@ -47,16 +47,21 @@ namespace WTRename.Tests
             return (T)table.Controls.Find(name, true).Single();
         }
 
+        /// <summary>The grid control that Table puts in panel1.</summary>
+        public static NetGridControl Grid(Table table)
+        {
+            return Find<Panel>(table, "panel1").Controls.OfType<NetGridControl>().Single();
+        }
+
         public static DataGridView View(Table table)
         {
-            return Find<Panel>(table, "panel1").Controls.OfType<NetGridControl>().Single().Controls.OfType<DataGridView>().Single();
+            return Grid(table).Controls.OfType<DataGridView>().Single();
         }
 
         /// <summary>Each row as "key name owner rename", read through the grid's getRows.</summary>
         public static string[] Rows(Table table)
         {
-            NetGridControl grid = Find<Panel>(table, "panel1").Controls.OfType<NetGridControl>().Single();
-            return grid.getRows().Cast<DictionaryEntry>().Select(row => row.Key + " " + string.Join(" ",
+            return Grid(table).getRows().Cast<DictionaryEntry>().Select(row => row.Key + " " + string.Join(" ",
                 new[] { 1.0, 2.0, 3.0 }.Select(column => ((Hashtable)row.Value)[column]))).ToArray();
         }
 

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Aveva.ApplicationFramework.Presentation;
-using Aveva.Pdms.Presentation;
 using HostStandIn;
 using Xunit;
 using static WTRename.Tests.Helpers;
@@ -58,8 +57,7 @@ namespace WTRename.Tests
         {
             Table table = OpenTable(StartHost());
 
-            Panel panel1 = Find<Panel>(table, "panel1");
-            Assert.Equal(DockStyle.Fill, panel1.Controls.OfType<NetGridControl>().Single().Dock);
+            Assert.Equal(DockStyle.Fill, Grid(table).Dock);
             Assert.Equal(new[] { "name", "owner", "rename" }, View(table).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
             Assert.Equal(new Size(102, 27), Find<PictureBox>(table, "pictureBox1").Image.Size);
             ComboBox types = Find<ComboBox>(table, "comboBox_filter");
