@@ -69,14 +69,15 @@ namespace WTRename
             {
                 commandManager.Commands.Add(mcommand);
                 CommandBarManager commandBarManager = (CommandBarManager)mServiceManager.GetService(typeof(CommandBarManager));
-                // The base64 text holds an image file; it is converted to bytes and read back
-                // through a MemoryStream to give the button its icon.
+                // The base64 text holds an image file; it is converted to bytes, read back
+                // through a MemoryStream and copied to a Bitmap, which outlives the stream, to give
+                // the button its icon.
                 string _Base64 = "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAABGdBTUEAALGPC/xhBQAAAAlwSFlz\r\nAAAOwwAADsMBx2+oZAAAAGZJREFUOE9j+E8hoK4Bi1ds/G9sH0gShhsA00wKgBtAjmYQABtASHPE\r\n1DMYGAbABiBrXrp603/vsDQwTQzAMACk+dmLV2AaBmjvAorDAMSgKBagbMrSAQzADCEFoxhADhho\r\nA/7/BwBNunedeEWLrgAAAABJRU5ErkJggg==";
                 using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
                 {
                     byte[] data = Convert.FromBase64String(_Base64);
                     stream.Write(data, 0, data.Length);
-                    System.Drawing.Image tempimage = System.Drawing.Image.FromStream(stream);
+                    System.Drawing.Image tempimage = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream));
                     // The tool key "RenameWTDbtn" binds the button to mcommand, and the same key
                     // is used below to put the tool on a bar.
                     ButtonTool testButton = commandBarManager.RootTools.AddButtonTool("RenameWTDbtn", "Rename", tempimage, mcommand);

@@ -240,11 +240,10 @@ namespace WTRename
                 if (tempelement.IsValid)
                 {
                     string name = ((Hashtable)dict.Value)[3.0].ToString();
-                    // Rows with an empty current name are skipped and do not move the progress
-                    // bar.
-                    if (elementextactname == "") continue;
-                    // A leading slash is added when it is missing, so "P1" becomes "/P1" and an
-                    // empty rename cell becomes "/".
+                    // Rows with an empty current name or an empty rename cell are skipped and do
+                    // not move the progress bar.
+                    if (elementextactname == "" || name == "") continue;
+                    // A leading slash is added when it is missing, so "P1" becomes "/P1".
                     if (!name.StartsWith("/"))
                     {
                         name = "/" + name;

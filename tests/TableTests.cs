@@ -62,8 +62,9 @@ namespace WTRename.Tests
             CurrentElement.Element = DbElement.GetElement("/W");
             AddCE("PIPE (Pipe)");
             Find<CheckBox>(table, "checkBox_renameall").Checked = true;
-            Apply("", "/P-201");
+            output = Apply("", "/P-201");
 
+            Assert.DoesNotContain("> rename all /P-101", output);
             Assert.True(DbElement.GetElement("/P-201/B1").IsValid);
             Assert.False(DbElement.GetElement("/P-200").IsValid);
             Assert.True(DbElement.GetElement("/P-101").IsValid);
