@@ -44,7 +44,6 @@ namespace WTRename
         void IAddin.Start(ServiceManager serviceManager)
         {
             mServiceManager = serviceManager;
-            WindowManager windowManager = (WindowManager)serviceManager.GetService(typeof(WindowManager));
             CommandBarManager commandBarManager = (CommandBarManager)serviceManager.GetService(typeof(CommandBarManager));
 
             commandBarManager.UILoaded += Commandbarmanager_UILoaded;
@@ -72,16 +71,16 @@ namespace WTRename
                 // The base64 text holds an image file; it is converted to bytes, read back
                 // through a MemoryStream and copied to a Bitmap, which outlives the stream, to give
                 // the button its icon.
-                string _Base64 = "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAABGdBTUEAALGPC/xhBQAAAAlwSFlz\r\nAAAOwwAADsMBx2+oZAAAAGZJREFUOE9j+E8hoK4Bi1ds/G9sH0gShhsA00wKgBtAjmYQABtASHPE\r\n1DMYGAbABiBrXrp603/vsDQwTQzAMACk+dmLV2AaBmjvAorDAMSgKBagbMrSAQzADCEFoxhADhho\r\nA/7/BwBNunedeEWLrgAAAABJRU5ErkJggg==";
+                string iconBase64 = "iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAABGdBTUEAALGPC/xhBQAAAAlwSFlz\r\nAAAOwwAADsMBx2+oZAAAAGZJREFUOE9j+E8hoK4Bi1ds/G9sH0gShhsA00wKgBtAjmYQABtASHPE\r\n1DMYGAbABiBrXrp603/vsDQwTQzAMACk+dmLV2AaBmjvAorDAMSgKBagbMrSAQzADCEFoxhADhho\r\nA/7/BwBNunedeEWLrgAAAABJRU5ErkJggg==";
                 using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
                 {
-                    byte[] data = Convert.FromBase64String(_Base64);
+                    byte[] data = Convert.FromBase64String(iconBase64);
                     stream.Write(data, 0, data.Length);
-                    System.Drawing.Image tempimage = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream));
+                    System.Drawing.Image icon = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream));
                     // The tool key "RenameWTDbtn" binds the button to mcommand, and the same key
                     // is used below to put the tool on a bar.
-                    ButtonTool testButton = commandBarManager.RootTools.AddButtonTool("RenameWTDbtn", "Rename", tempimage, mcommand);
-                    testButton.Tooltip = "Contoso Tools";
+                    ButtonTool renameButton = commandBarManager.RootTools.AddButtonTool("RenameWTDbtn", "Rename", icon, mcommand);
+                    renameButton.Tooltip = "Contoso Tools";
                 }
                 // Places the tool created above on the command bar keyed "Search", looked up by
                 // that key through the indexer.
@@ -105,8 +104,8 @@ namespace WTRename
         private DockedWindow window = null;
         public void run()
         {
-            Table testform = new Table();
-            testform.Show(WindowManager.Instance.MainForm);
+            Table renameForm = new Table();
+            renameForm.Show(WindowManager.Instance.MainForm);
 
 
         }
@@ -124,10 +123,10 @@ namespace WTRename
         }
         public override void Execute()
         {
-            Table testform = new Table();
+            Table renameForm = new Table();
             // Copies the main form icon so the rename window shows the host's icon.
-            testform.Icon = WindowManager.Instance.MainForm.Icon;
-            testform.Show(WindowManager.Instance.MainForm);
+            renameForm.Icon = WindowManager.Instance.MainForm.Icon;
+            renameForm.Show(WindowManager.Instance.MainForm);
 
 
         }
