@@ -50,7 +50,7 @@ namespace WTRename
             this.linkLabel_exportexcel.TabIndex = 1;
             this.linkLabel_exportexcel.TabStop = true;
             this.linkLabel_exportexcel.Text = "输出Excel";
-            this.linkLabel_exportexcel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel_excel_LinkClicked);
+            this.linkLabel_exportexcel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel_exportexcel_LinkClicked);
             // 
             // linkLabel_importexcel
             // 

@@ -101,7 +101,7 @@ namespace WTRename
             comboBox_filter.SelectedIndex = 0;
         }
 
-        private void linkLabel_excel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkLabel_exportexcel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Export writes the bound grid to the chosen .xls file through saveGridToExcel.
             SaveFileDialog openFileDialog = new SaveFileDialog();

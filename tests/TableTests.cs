@@ -106,7 +106,7 @@ namespace WTRename.Tests
             View(table).Rows[1].Cells[2].Value = "/P-222";
             string[] rows = Rows(table);
             AnswerFileDialog(path, "Save");
-            Click(table, "linkLabel_excel_LinkClicked");
+            Click(table, "linkLabel_exportexcel_LinkClicked");
             Click(table, "linkLabel_clear_LinkClicked");
 
             AnswerFileDialog(path, "Open");
