@@ -104,13 +104,13 @@ namespace WTRename
         private void linkLabel_exportexcel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Export writes the bound grid to the chosen .xls file through saveGridToExcel.
-            SaveFileDialog openFileDialog = new SaveFileDialog();
-            openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            openFileDialog.FileName = "element list";
-            openFileDialog.Filter = "Excel file|*.xls";
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            saveFileDialog.FileName = "element list";
+            saveFileDialog.Filter = "Excel file|*.xls";
+            if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                grid.saveGridToExcel(openFileDialog.FileName);
+                grid.saveGridToExcel(saveFileDialog.FileName);
             }
         }
 
@@ -135,8 +135,8 @@ namespace WTRename
         {
             DbElementType selectedType = DbElementTypeInstance.PIPE;
             // "PIPE (Pipe)" splits at '(' into "PIPE ", which is trimmed before the type lookup.
-            string gettype = comboBox_filter.SelectedItem.ToString().Split('(')[0];
-            selectedType = DbElementType.GetElementType(gettype.Trim());
+            string typename = comboBox_filter.SelectedItem.ToString().Split('(')[0];
+            selectedType = DbElementType.GetElementType(typename.Trim());
                 
             TypeFilter filter = new TypeFilter(selectedType);
             // Collects elements that pass the type filter, starting from the current element.
@@ -151,14 +151,14 @@ namespace WTRename
             // Rows already in the grid are read before rebinding, so they are kept: new matches
             // come first, then earlier rows not already found. For a grid holding /A and matches
             // /B, /A, the result is /B, /A.
-            List<DbElement> elementstring_list = GetAllElements();
+            List<DbElement> gridelement_list = GetAllElements();
             List<DbElement> caanshow_list = new List<DbElement>();
             foreach (DbElement dbelement in collection)
             {
                 caanshow_list.Add(dbelement);
             }
 
-            foreach (DbElement dbelement in elementstring_list)
+            foreach (DbElement dbelement in gridelement_list)
             {
                 if (!caanshow_list.Contains(dbelement))
                 {
@@ -192,17 +192,17 @@ namespace WTRename
         /// </summary>
         private List<DbElement> GetAllElements()
         {
-            List<DbElement> disc_element = new List<DbElement>();
+            List<DbElement> element_list = new List<DbElement>();
             foreach (DictionaryEntry dict in grid.getRows())
             {
                 string elementextactname = ((Hashtable)dict.Value)[1.0].ToString();
                 DbElement tempelement = DbElement.GetElement(elementextactname);
                 if (tempelement.IsValid)
                 {
-                    disc_element.Add(tempelement);
+                    element_list.Add(tempelement);
                 }
             }
-            return disc_element;
+            return element_list;
         }
 
         private void linkLabel_clear_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -229,8 +229,6 @@ namespace WTRename
             Aveva.Pdms.Utilities.CommandLine.Command.CreateCommand("!!FMSYS.setProgress(0)").Run();
             Aveva.Pdms.Utilities.CommandLine.Command.CreateCommand("!!FMSYS.SETPROGRESSTEXT(|Rename....|)").Run();
 
-            List<DbElement> reallyelements = new List<DbElement>();
-            
             foreach (DictionaryEntry dict in grid.getRows())
             {
                 
